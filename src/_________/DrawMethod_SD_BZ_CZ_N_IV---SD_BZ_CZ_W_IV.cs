@@ -1,0 +1,90 @@
+using MainFormWithIterface;
+using Calveren.Plugin;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace DrawMethod_Tunnel
+{
+	public class DrawMethod_SD_BZ_CZ_N_IV___SD_BZ_CZ_W_IV : IDrawMethod
+	{
+		public (string[], Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>>) DrawMethod() => (new string[] { "SD_BZ_CZ_N_IV---SD_BZ_CZ_W_IV" }, new Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>>(BuildTunnel));
+
+		private void BuildTunnel(Dictionary<string, string> s, Dictionary<string, double> d, List<ulong> tempIds)
+		{
+			if (d.Count() == 0)
+			{
+				BuildTunnelExtension.BuildTunnel(this, tempIds);
+				return;
+			}
+			P p = this.config(s["族名"]);
+			double O1x = p.d["O1x"];
+			double O1y = p.d["O1y"];
+			double r1 = p.d["r1"];
+			double A1 = p.d["A1"] / 180.0 * Math.PI;
+			double r2 = p.d["r2"];
+			double A2w = p.d["A2w"] / 180.0 * Math.PI;
+			double A2n = p.d["A2n"] / 180.0 * Math.PI;
+			double ylbx = p.d["ylbx"];
+			double czhd = p.d["czhd"];
+			double echd = p.d["echd"];
+			double O2x = Math.Sin(0.5 * A1) * (r1 - r2) + O1x;
+			double O2y = Math.Cos(0.5 * A1) * (r1 - r2) + O1y;
+			double step = p.d["step"];
+			double X = d["x"];
+			double Y = d["y"];
+			double Z = d["z"];
+			double B = d["北偏角"];
+			List<Point> list1 = new List<Point>();
+			List<Point> a = new List<Point>();
+			double num = -A2w - 0.5 * A1;
+			while (num < -0.5 * A1)
+			{
+				a.Add(new Point((echd + ylbx + czhd + r2) * Math.Sin(num) - O2x, 0.0, (echd + ylbx + czhd + r2) * Math.Cos(num) + O2y));
+				num += step / r2;
+			}
+			double angle1 = -0.5 * A1;
+			while (angle1 < 0.0)
+			{
+				a.Add(new Point((echd + ylbx + czhd + r1) * Math.Sin(angle1) - O1x, 0.0, (echd + ylbx + czhd + r1) * Math.Cos(angle1) + O1y));
+				angle1 += step / r1;
+			}
+			List<Point> list2 = a.Select(n => new Point(2.0 * O1x - n.x, n.y, n.z)).ToList();
+			list2.Reverse();
+			a.AddRange(list2);
+			list1.AddRange(a);
+			List<Point> list3 = new List<Point>();
+			List<Point> half1 = new List<Point>();
+			double num1 = A2n + 0.5 * A1;
+			while (num1 > 0.5 * A1)
+			{
+				half1.Add(new Point((echd + ylbx + r2) * Math.Sin(num1) + O2x, 0.0, (echd + ylbx + r2) * Math.Cos(num1) + O2y));
+				num1 -= step / r2;
+			}
+			double d1 = 0.5 * A1;
+			while (d1 > 0.0)
+			{
+				half1.Add(new Point((echd + ylbx + r1) * Math.Sin(d1) + O1x, 0.0, (echd + ylbx + r1) * Math.Cos(d1) + O1y));
+				d1 -= step / r1;
+			}
+			list3.AddRange(half1);
+			List<Point> half2 = half1.Select(n => new Point(2.0 * O1x - n.x, n.y, n.z)).ToList();
+			half2.Reverse();
+			list3.AddRange(half2);
+			list1.AddRange(list3);
+			ulong num2 = CCreateObject.CreatePline(ref list1.ToArray()[0], list1.Count(), true);
+			CCreateObject.ObjectTransform_Z(num2, B);
+			CCreateObject.ObjectMove(num2, default(Point), new Point(X, Y, Z));
+			foreach (KeyValuePair<string, string> item in s)
+			{
+				Tools.AddXData(num2, item.Key, item.Value);
+			}
+			foreach (KeyValuePair<string, double> item2 in d)
+			{
+				Tools.AddXData(num2, item2.Key, item2.Value.ToString());
+			}
+			tempIds.Add(num2);
+			tempIds.Add(0uL);
+		}
+	}
+}
