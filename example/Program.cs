@@ -6,7 +6,7 @@ var (names, action) = new DrawMethod_SD_BZ_CZ_N_IV___SD_BZ_CZ_W_IV().DrawMethod(
 List<ulong> tempIds = new List<ulong>();
 foreach (string arg in args)
 {
-	double[] n = arg.Split(',').Select(double.Parse).ToArray();
+	double[] n = arg.Split(',').Select(m => double.Parse(m, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 	action(new Dictionary<string, string> { ["族名"] = names[0] }, new Dictionary<string, double> { ["x"] = n[0], ["y"] = n[1], ["z"] = n[2], ["北偏角"] = n[3] }, tempIds);
 }
 action(new Dictionary<string, string>(), new Dictionary<string, double>(), tempIds);

@@ -40,13 +40,13 @@ namespace DrawMethod_Tunnel
 			double num = -A2w - 0.5 * A1;
 			while (num < -0.5 * A1)
 			{
-				a.Add(new Point((echd + ylbx + czhd + r2) * Math.Sin(num) - O2x, 0.0, (echd + ylbx + czhd + r2) * Math.Cos(num) + O2y));
+				a.Add(new Point((echd + ylbx + czhd + r2) * Math.Sin(num) + 2.0 * O1x - O2x, 0.0, (echd + ylbx + czhd + r2) * Math.Cos(num) + O2y));
 				num += step / r2;
 			}
 			double angle1 = -0.5 * A1;
 			while (angle1 < 0.0)
 			{
-				a.Add(new Point((echd + ylbx + czhd + r1) * Math.Sin(angle1) - O1x, 0.0, (echd + ylbx + czhd + r1) * Math.Cos(angle1) + O1y));
+				a.Add(new Point((echd + ylbx + czhd + r1) * Math.Sin(angle1) + O1x, 0.0, (echd + ylbx + czhd + r1) * Math.Cos(angle1) + O1y));
 				angle1 += step / r1;
 			}
 			List<Point> list2 = a.Select(n => new Point(2.0 * O1x - n.x, n.y, n.z)).ToList();
