@@ -8,11 +8,11 @@ namespace DrawMethod_Tunnel
 {
 	public class DrawMethod_SD_BZ_CZ_N_IV___SD_BZ_CZ_W_IV : IDrawMethod
 	{
-		public (string[], Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>>) DrawMethod() => (new string[] { "SD_BZ_CZ_N_IV---SD_BZ_CZ_W_IV" }, new Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>>(BuildTunnel));
+		public (string[], Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>>) DrawMethod() => (new string[] { "SD_BZ_CZ_N_IV---SD_BZ_CZ_W_IV" }, BuildTunnel);
 
 		private void BuildTunnel(Dictionary<string, string> s, Dictionary<string, double> d, List<ulong> tempIds)
 		{
-			if (d.Count() == 0)
+			if (d.Count == 0)
 			{
 				BuildTunnelExtension.BuildTunnel(this, tempIds);
 				return;
@@ -72,7 +72,7 @@ namespace DrawMethod_Tunnel
 			half2.Reverse();
 			list3.AddRange(half2);
 			list1.AddRange(list3);
-			ulong num2 = CCreateObject.CreatePline(ref list1.ToArray()[0], list1.Count(), true);
+			ulong num2 = CCreateObject.CreatePline(ref list1.ToArray()[0], list1.Count, true);
 			CCreateObject.ObjectTransform_Z(num2, B);
 			CCreateObject.ObjectMove(num2, default(Point), new Point(X, Y, Z));
 			foreach (KeyValuePair<string, string> item in s)
