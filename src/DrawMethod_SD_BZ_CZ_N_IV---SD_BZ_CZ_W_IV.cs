@@ -35,55 +35,55 @@ namespace DrawMethod_Tunnel
 			double Y = d["y"];
 			double Z = d["z"];
 			double B = d["北偏角"];
-			List<Point> list1 = new List<Point>();
-			List<Point> a = new List<Point>();
-			double num = -A2w - 0.5 * A1;
-			while (num < -0.5 * A1)
+			List<Point> outline = new List<Point>();
+			List<Point> outer = new List<Point>();
+			double angle = -A2w - 0.5 * A1;
+			while (angle < -0.5 * A1)
 			{
-				a.Add(new Point((echd + ylbx + czhd + r2) * Math.Sin(num) + 2.0 * O1x - O2x, 0.0, (echd + ylbx + czhd + r2) * Math.Cos(num) + O2y));
-				num += step / r2;
+				outer.Add(new Point((echd + ylbx + czhd + r2) * Math.Sin(angle) + 2.0 * O1x - O2x, 0.0, (echd + ylbx + czhd + r2) * Math.Cos(angle) + O2y));
+				angle += step / r2;
 			}
 			double angle1 = -0.5 * A1;
 			while (angle1 < 0.0)
 			{
-				a.Add(new Point((echd + ylbx + czhd + r1) * Math.Sin(angle1) + O1x, 0.0, (echd + ylbx + czhd + r1) * Math.Cos(angle1) + O1y));
+				outer.Add(new Point((echd + ylbx + czhd + r1) * Math.Sin(angle1) + O1x, 0.0, (echd + ylbx + czhd + r1) * Math.Cos(angle1) + O1y));
 				angle1 += step / r1;
 			}
-			List<Point> list2 = a.Select(n => new Point(2.0 * O1x - n.x, n.y, n.z)).ToList();
-			list2.Reverse();
-			a.AddRange(list2);
-			list1.AddRange(a);
-			List<Point> list3 = new List<Point>();
+			List<Point> mirror = outer.Select(n => new Point(2.0 * O1x - n.x, n.y, n.z)).ToList();
+			mirror.Reverse();
+			outer.AddRange(mirror);
+			outline.AddRange(outer);
+			List<Point> inner = new List<Point>();
 			List<Point> half1 = new List<Point>();
-			double num1 = A2n + 0.5 * A1;
-			while (num1 > 0.5 * A1)
+			double angle2 = A2n + 0.5 * A1;
+			while (angle2 > 0.5 * A1)
 			{
-				half1.Add(new Point((echd + ylbx + r2) * Math.Sin(num1) + O2x, 0.0, (echd + ylbx + r2) * Math.Cos(num1) + O2y));
-				num1 -= step / r2;
+				half1.Add(new Point((echd + ylbx + r2) * Math.Sin(angle2) + O2x, 0.0, (echd + ylbx + r2) * Math.Cos(angle2) + O2y));
+				angle2 -= step / r2;
 			}
-			double d1 = 0.5 * A1;
-			while (d1 > 0.0)
+			double angle3 = 0.5 * A1;
+			while (angle3 > 0.0)
 			{
-				half1.Add(new Point((echd + ylbx + r1) * Math.Sin(d1) + O1x, 0.0, (echd + ylbx + r1) * Math.Cos(d1) + O1y));
-				d1 -= step / r1;
+				half1.Add(new Point((echd + ylbx + r1) * Math.Sin(angle3) + O1x, 0.0, (echd + ylbx + r1) * Math.Cos(angle3) + O1y));
+				angle3 -= step / r1;
 			}
-			list3.AddRange(half1);
+			inner.AddRange(half1);
 			List<Point> half2 = half1.Select(n => new Point(2.0 * O1x - n.x, n.y, n.z)).ToList();
 			half2.Reverse();
-			list3.AddRange(half2);
-			list1.AddRange(list3);
-			ulong num2 = CCreateObject.CreatePline(ref list1.ToArray()[0], list1.Count, true);
-			CCreateObject.ObjectTransform_Z(num2, B);
-			CCreateObject.ObjectMove(num2, default(Point), new Point(X, Y, Z));
+			inner.AddRange(half2);
+			outline.AddRange(inner);
+			ulong id = CCreateObject.CreatePline(ref outline.ToArray()[0], outline.Count, true);
+			CCreateObject.ObjectTransform_Z(id, B);
+			CCreateObject.ObjectMove(id, default(Point), new Point(X, Y, Z));
 			foreach (KeyValuePair<string, string> item in s)
 			{
-				Tools.AddXData(num2, item.Key, item.Value);
+				Tools.AddXData(id, item.Key, item.Value);
 			}
-			foreach (KeyValuePair<string, double> item2 in d)
+			foreach (KeyValuePair<string, double> item in d)
 			{
-				Tools.AddXData(num2, item2.Key, item2.Value.ToString());
+				Tools.AddXData(id, item.Key, item.Value.ToString());
 			}
-			tempIds.Add(num2);
+			tempIds.Add(id);
 			tempIds.Add(0uL);
 		}
 	}
