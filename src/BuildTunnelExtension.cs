@@ -8,14 +8,14 @@ using System.Linq;
 
 namespace DrawMethod_Tunnel
 {
-	public class P
+	public class Parameters
 	{
 		public Dictionary<string, double> d;
 	}
 
 	public static class BuildTunnelExtension
 	{
-		public static P config(this IDrawMethod drawMethod, string name) => new P { d = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "config", name + ".txt")).Select(n => n.Split('=')).ToDictionary(n => n[0], n => double.Parse(n[1], CultureInfo.InvariantCulture)) };
+		public static Parameters config(this IDrawMethod drawMethod, string name) => new Parameters { d = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "config", name + ".txt")).Select(n => n.Split('=')).ToDictionary(n => n[0], n => double.Parse(n[1], CultureInfo.InvariantCulture)) };
 
 		public static void BuildTunnel(IDrawMethod drawMethod, List<ulong> tempIds)
 		{

@@ -17,7 +17,7 @@ namespace DrawMethod_Tunnel
 				BuildTunnelExtension.BuildTunnel(this, tempIds);
 				return;
 			}
-			P p = this.config(s["族名"]);
+			Parameters p = this.config(s["族名"]);
 			double O1x = p.d["O1x"];
 			double O1y = p.d["O1y"];
 			double r1 = p.d["r1"];
